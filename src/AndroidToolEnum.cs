@@ -1,0 +1,8 @@
+/// <summary>
+/// Values sent to or received from Android tool calls.
+/// </summary>
+public enum AndroidToolEnum 
+{
+    None,
+    DeLock1,
+}

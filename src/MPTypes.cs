@@ -1,0 +1,10 @@
+/// <summary>
+/// Kinds of multiplayer match.
+/// </summary>
+public enum MPTypes
+{
+	league,
+	replay,
+	revanche,
+	first
+}
