@@ -142,8 +142,8 @@ public class jishiqi : MonoBehaviour
         }
         else if (floatTime1 > 5400 && floatTime1 < 5400.1f)
         {
-            // Stores the quit time as a short time string; GetDateTime parses it back later.
-            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToShortTimeString());
+            // Stores the quit date and time; GetDateTime parses it back later.
+            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToString());
             Debug.Log(System.DateTime.Now.ToShortTimeString());
             CallAndroidUtil.GetInstance.CallAndroid("quitGame1");
         }
@@ -212,7 +212,7 @@ public class jishiqi : MonoBehaviour
         if (floatTime1 >= 3600)
         {
             Debug.Log("退出游戏");
-            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToShortTimeString());
+            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToString());
             Debug.Log(System.DateTime.Now.ToShortTimeString());
             CallAndroidUtil.GetInstance.CallAndroid("quitGame4");
         }
@@ -228,7 +228,7 @@ public class jishiqi : MonoBehaviour
         if (floatTime1 >= 5400)
         {
             Debug.Log("退出游戏");
-            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToShortTimeString());
+            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToString());
             Debug.Log(System.DateTime.Now.ToShortTimeString());
             CallAndroidUtil.GetInstance.CallAndroid("quitGame1");
         }
@@ -239,7 +239,7 @@ public class jishiqi : MonoBehaviour
         if (floatTime1 >= 10800)
         {
             Debug.Log("退出游戏");
-            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToShortTimeString());
+            PlayerPrefs.SetString("SetTime", System.DateTime.Now.ToString());
             Debug.Log(System.DateTime.Now.ToShortTimeString());
             CallAndroidUtil.GetInstance.CallAndroid("quitGame2");
         }
@@ -285,9 +285,12 @@ public class jishiqi : MonoBehaviour
     public void GetDateTime()
     {
         DateTime nowtime = System.DateTime.Now;
-        // Parse throws when SetTime was never stored, because the empty default is not a valid
-        // date.
-        DateTime settime = DateTime.Parse(PlayerPrefs.GetString("SetTime"));
+        // With no quit time stored there is no quit to wait out.
+        DateTime settime;
+        if (!DateTime.TryParse(PlayerPrefs.GetString("SetTime"), out settime))
+        {
+            return;
+        }
         TimeSpan ts1 = nowtime - settime;
         // Any gap under 15 whole days since the stored quit time asks the host to quit.
         if (ts1.Days < 15)
