@@ -67,9 +67,12 @@ static class Program
         return button.gameObject;
     }
 
+    // Shown means active with all its parents, and not destroyed.
+    static List<GameObject> Shown() => scene.Where(o => o != null && o.activeInHierarchy).ToList();
+
     static void Send(string methodName)
     {
-        foreach (var o in scene.Where(o => o != null && o.activeInHierarchy).ToList())
+        foreach (var o in Shown())
         {
             o.SendMessage(methodName);
         }
@@ -77,7 +80,6 @@ static class Program
 
     static void Frame()
     {
-        Time.deltaTime = 0.02f;
         while (com.unity3d.player.UnityPlayer.messages.Count > 0)
         {
             GameObject.Find("jishiqi").SendMessage(com.unity3d.player.UnityPlayer.messages.Dequeue());
@@ -121,6 +123,7 @@ static class Program
         shop.SkipPanel.SetActive(false);
         notice.ShiLingTiShiPlane.SetActive(false);
 
+        Time.deltaTime = 0.02f;
         Send("Awake");
         Send("Start");
         Frame();
@@ -148,7 +151,7 @@ static class Program
                 }
                 button.onClick.Invoke();
             }
-            var shown = scene.Where(o => o != null && o.activeInHierarchy).ToList();
+            var shown = Shown();
             foreach (var text in shown.Select(o => o.GetComponent<Text>()).Where(t => t != null && t.enabled))
             {
                 Console.WriteLine("  " + text.gameObject.name + ": " + text.text);
