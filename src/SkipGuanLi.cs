@@ -37,8 +37,12 @@ public class SkipGuanLi : MonoBehaviour
         // the saved skin.
         if (Player == null)
         {
-            Player = GameObject.Find("player_head").GetComponent<SpriteRenderer>();
-            Player.sprite = SkipImage[PlayerPrefs.GetInt("Skip")];
+            GameObject head = GameObject.Find("player_head");
+            if (head != null)
+            {
+                Player = head.GetComponent<SpriteRenderer>();
+                Player.sprite = SkipImage[PlayerPrefs.GetInt("Skip")];
+            }
         }
     }
     public void moreGame()

@@ -89,6 +89,10 @@ public class SkipGuanLiTests : Host
     {
         PlayerPrefs.SetInt("Skip", 4);
         shop.Player = null;
+        head.gameObject.SetActive(false);
+        shop.gameObject.SendMessage("Update");
+        Assert.Null(shop.Player);
+        head.gameObject.SetActive(true);
         shop.gameObject.SendMessage("Update");
         Assert.Same(head, shop.Player);
         Assert.Same(shop.SkipImage[4], head.sprite);
