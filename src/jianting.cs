@@ -6,7 +6,7 @@ using UnityEngine;
 public class jianting : MonoBehaviour {
 	private void Start()
 	{
-		base.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() =>
+		GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() =>
 		{
 			OnClick();
 		});

@@ -9,7 +9,7 @@ public class saidaojili : MonoBehaviour {
 	private void Start()
 	{ _instance = this;
 		
-		base.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() =>
+		GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() =>
 		{
 			OnClick();
 		});
